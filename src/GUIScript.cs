@@ -370,6 +370,8 @@ public class GUIScript : MonoBehaviour {
 		{
 			objectTexturesPanel.GetComponent<Animator>().SetBool("Open", true);
 		}
+
+		GameObject.Find("SCRIPTS").GetComponent<TexturesOnMyObjectScript>().ListTexturesOnMyObject();
 	}
 
 	public void CloseObjectsTexturesPanel()
