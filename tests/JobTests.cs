@@ -310,7 +310,7 @@ public class JobTests : Play
         {
             HttpClient.DefaultProxy = proxy;
         }
-        Assert.True(serve.IsCompletedSuccessfully);
+        Assert.True(serve.Wait(TimeSpan.FromSeconds(5)));
         Assert.Equal("Mail Başarıyla Gönderildi.", TextOf("MailSendReportPanel"));
         Assert.Equal(Color.white, Find<Text>("MailSendReportPanel").color);
         Assert.Contains("sendMessage LANRIDORSmtpConf LANRIDORMailTemp True", log.ToString());

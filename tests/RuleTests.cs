@@ -6,9 +6,9 @@ using Xunit;
 /// <summary>The rules and branches that the jobs rest on.</summary>
 public class RuleTests : Play
 {
-    // The path clicks the categories before the fabric; the slider's tiling is 8.
+    // The path clicks the categories before the fabric; the slider's tiling is 8. The wide fabric at its
+    // stored tiling is the job's own test.
     [Theory]
-    [InlineData("Döşemelik/Kadife/Kadife Bej", false, 2, 4)]
     [InlineData("Döşemelik/Kadife/Kadife Gri", false, 1, 0.5f)]
     [InlineData("Perdelik/Tül Beyaz", false, 40, 40)]
     [InlineData("Döşemelik/Kadife/Kadife Bej", true, 4, 8)]
