@@ -287,7 +287,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void MailTheList()
+    public async Task MailTheList()
     {
         ListFabricsOnPlacedTable();
         gui.toMailInputField.text = "kullanici@example.com";
@@ -310,7 +310,7 @@ public class JobTests : Play
         {
             HttpClient.DefaultProxy = proxy;
         }
-        Assert.True(serve.Wait(TimeSpan.FromSeconds(5)));
+        await serve.WaitAsync(TimeSpan.FromSeconds(5));
         Assert.Equal("Mail Başarıyla Gönderildi.", TextOf("MailSendReportPanel"));
         Assert.Equal(Color.white, Find<Text>("MailSendReportPanel").color);
         Assert.Contains("sendMessage LANRIDORSmtpConf LANRIDORMailTemp True", log.ToString());
