@@ -539,7 +539,7 @@ public class GUIScript : MonoBehaviour {
 
 	public void Zoom()
 	{
-		Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, zoomSlider.value, 0.5f);
+		Camera.main.fieldOfView = zoomSlider.value;
 	}
 
 	public void CloseDetailPanel()

@@ -230,7 +230,7 @@ public class JobTests : Play
         Assert.Equal(distance - 0.4f, gui.orbitScript.IdealDistance, 4);
         gui.zoomSlider.value = 40;
         gui.Zoom();
-        Assert.Equal(50, UnityEngine.Camera.main.fieldOfView);
+        Assert.Equal(40, UnityEngine.Camera.main.fieldOfView);
     }
 
     [Fact]
