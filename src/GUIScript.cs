@@ -130,7 +130,7 @@ public class GUIScript : MonoBehaviour {
 							{
 								InstantiatedPreviewImg.GetComponent<TextureProperties>().defaultTilingDegeri = 40;
 							}
-							float defauttilingdegeri = InstantiatedPreviewImg.GetComponent<TextureProperties>().defaultTilingDegeri;
+							float defaultTilingDegeri = InstantiatedPreviewImg.GetComponent<TextureProperties>().defaultTilingDegeri;
 							hit.collider.gameObject.GetComponent<Renderer>().material.mainTexture = tasiyici;
 							// The grey tint darkens the fabric texture a little, and both tiling
 							// branches apply the same tint.
@@ -140,15 +140,15 @@ public class GUIScript : MonoBehaviour {
 							// scale (2, 4).
 							if(tasiyici.width > tasiyici.height)
 							{
-								hit.collider.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(defauttilingdegeri/((float)tasiyici.width/tasiyici.height),defauttilingdegeri);
+								hit.collider.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(defaultTilingDegeri/((float)tasiyici.width/tasiyici.height),defaultTilingDegeri);
 							}
 							else if(tasiyici.width < tasiyici.height)
 							{
-								hit.collider.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(defauttilingdegeri,defauttilingdegeri/((float)tasiyici.height/tasiyici.width));
+								hit.collider.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(defaultTilingDegeri,defaultTilingDegeri/((float)tasiyici.height/tasiyici.width));
 							}
 							else
 							{
-								hit.collider.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(defauttilingdegeri,defauttilingdegeri);
+								hit.collider.gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(defaultTilingDegeri,defaultTilingDegeri);
 							}
 							// The offset sliders apply in both modes, so an offset left over from
 							// earlier carries into the next drop.
@@ -310,7 +310,7 @@ public class GUIScript : MonoBehaviour {
 	/// the camera. Only the mouse-release path re-enables touch control, and the orbit settings are
 	/// not restored there.
 	/// </summary>
-	public void ClickTexture(Texture textIndex)
+	public void ClickTexture(Texture texture)
 	{
 		touchControlScript.enabled = false;
 		orbitScript.yawSensitivity = 0;
@@ -318,7 +318,7 @@ public class GUIScript : MonoBehaviour {
 		orbitScript.allowPinchZoom = false;
 		orbitScript.allowPanning = false;
 
-		tasiyici = textIndex;
+		tasiyici = texture;
 	}
 
 	public void TexturePreview(GameObject image)
