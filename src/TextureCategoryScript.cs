@@ -9,7 +9,7 @@ public class TextureCategoryScript : MonoBehaviour {
     GameObject[] contentItemsTexture;
     GameObject[] subCategoryItemsTexture;
     GameObject[] categoryItemsTexture;
-    Text texturenavigationText;
+    Text textureNavigationText;
 
     // Use this for initialization
     void Awake () {
@@ -33,7 +33,7 @@ public class TextureCategoryScript : MonoBehaviour {
 
     public void OpenTextureItems()
     {
-        texturenavigationText = GameObject.Find("TextureNavigationText").GetComponent<Text>();
+        textureNavigationText = GameObject.Find("TextureNavigationText").GetComponent<Text>();
         categoryItemsTexture = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().categoryItemsTexture;
         contentItemsTexture = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().contentItemsTexture;
         subCategoryItemsTexture = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().subCategoryItemsTexture;
@@ -46,7 +46,7 @@ public class TextureCategoryScript : MonoBehaviour {
                 contentItemsTexture[i].SetActive(true);
                 // With several matches the label ends as the last match, and all matches carry the
                 // same value.
-                texturenavigationText.text = contentItemsTexture[i].GetComponent<TextureProperties>().enAltKategorisi;
+                textureNavigationText.text = contentItemsTexture[i].GetComponent<TextureProperties>().enAltKategorisi;
             }
         }
         for (int i = 0; i < categoryItemsTexture.Length; i++)
@@ -65,7 +65,7 @@ public class TextureCategoryScript : MonoBehaviour {
 
     public void OpenSubCategories()
     {
-        texturenavigationText = GameObject.Find("TextureNavigationText").GetComponent<Text>();
+        textureNavigationText = GameObject.Find("TextureNavigationText").GetComponent<Text>();
         categoryItemsTexture = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().categoryItemsTexture;
         contentItemsTexture = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().contentItemsTexture;
         subCategoryItemsTexture = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().subCategoryItemsTexture;
@@ -77,7 +77,7 @@ public class TextureCategoryScript : MonoBehaviour {
             if (subCategoryItemsTexture[i].GetComponent<SubCategoryProperties>().hangiKategoriyeAit == GetComponentInChildren<Text>().text)
             {
                 subCategoryItemsTexture[i].SetActive(true);
-                texturenavigationText.text = subCategoryItemsTexture[i].GetComponent<SubCategoryProperties>().hangiKategoriyeAit;
+                textureNavigationText.text = subCategoryItemsTexture[i].GetComponent<SubCategoryProperties>().hangiKategoriyeAit;
             }
         }
         for (int i = 0; i < categoryItemsTexture.Length; i++)
