@@ -18,7 +18,7 @@ public class ObjectCategoryScript : MonoBehaviour {
 		// the items directly. The listener is attached once, in Start.
 		if(GetComponent<CategoryProperties>().altKategorisiVarMi == false)
 		{
-			GetComponent<Button>().onClick.AddListener(() => {OpenTextureItems();});
+			GetComponent<Button>().onClick.AddListener(() => {OpenObjectItems();});
 		}
 		if(GetComponent<CategoryProperties>().altKategorisiVarMi == true)
 		{
@@ -26,7 +26,7 @@ public class ObjectCategoryScript : MonoBehaviour {
 		}
 	}
 
-	public void OpenTextureItems()
+	public void OpenObjectItems()
 	{
 		objectNavigationText = GameObject.Find("ObjectNavigationText").GetComponent<Text>();
 		categoryItemsObject = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().categoryItemsObject;

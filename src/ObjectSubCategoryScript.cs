@@ -23,7 +23,7 @@ public class ObjectSubCategoryScript : MonoBehaviour {
         // start.
         if (GetComponent<SubCategoryProperties>().altKategorisiVarMi == false)
         {
-            GetComponent<Button>().onClick.AddListener(() => OpenTextureItems());
+            GetComponent<Button>().onClick.AddListener(() => OpenObjectItems());
         }
         else
         {
@@ -31,7 +31,7 @@ public class ObjectSubCategoryScript : MonoBehaviour {
         }
     }
 
-    public void OpenTextureItems()
+    public void OpenObjectItems()
     {
         objectNavigationText = GameObject.Find("ObjectNavigationText").GetComponent<Text>();
         categoryItemsObject = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().categoryItemsObject;
@@ -72,7 +72,7 @@ public class ObjectSubCategoryScript : MonoBehaviour {
         subCategoryItemsObject = GameObject.Find("SCRIPTS").GetComponent<CatalogActivationSystem>().subCategoryItemsObject;
 
         // Subcategories that do not belong here are hidden explicitly, unlike the content loop in
-        // OpenTextureItems.
+        // OpenObjectItems.
         for (int i = 0; i < subCategoryItemsObject.Length; i++)
         {
             if (subCategoryItemsObject[i].GetComponent<SubCategoryProperties>().hangiKategoriyeAit == GetComponentInChildren<Text>().text)
